@@ -51,7 +51,6 @@ public class Scene
     {
         string[] words = line.Trim().Split(' ', 2);
         string argument = words.Length > 1 ? words[1] : "";
-        MethodInfo click = typeof(BrirevioSDKDemo).GetMethod(words[0], Type.EmptyTypes);
         switch (words[0])
         {
             case "type":
@@ -73,6 +72,7 @@ public class Scene
                     message => Debug.Log("ExtraListener onFailure: " + message)));
                 break;
             default:
+                MethodInfo click = typeof(BrirevioSDKDemo).GetMethod(words[0], Type.EmptyTypes);
                 if (click != null) click.Invoke(demo, null);
                 else Console.WriteLine("Unknown line: " + line);
                 break;
