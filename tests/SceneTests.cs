@@ -7,14 +7,14 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary> The jobs of the scene as a player runs them, one typed line a frame. </summary>
-public class JobTests : IDisposable
+/// <summary> The demo scene as a player plays it, one typed line a frame. </summary>
+public class SceneTests : IDisposable
 {
     readonly TextWriter console = Console.Out;
     readonly StringWriter log = new StringWriter();
     Scene scene;
 
-    public JobTests()
+    public SceneTests()
     {
         Dispose();
         Console.SetOut(log);
